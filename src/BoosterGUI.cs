@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class BoosterGUI : MonoBehaviour 
+{	
+	public UISprite delay;
+	public GameObject full;
+
+	public float boosterDelay = 1f;
+	public float remainTime = 0;
+	
+	/// <summary>
+	/// Restarts the cooldown display; Car.Booster is called whatever time remains.
+	/// </summary>
+	public void ClickBosster()
+	{
+		remainTime = boosterDelay;
+		Car.instance.Booster();
+	}
+	public void ChangeRatio (float r) 
+	{
+		delay.fillAmount = r;
+		if(r == 1)
+		{
+			full.SetActive(true);	
+		}else
+		{
+			full.SetActive(false);
+		}
+	}
+
+	void OnEnable()
+	{
+		remainTime = boosterDelay;
+	}
+	void Start ()
+	{
+		ChangeRatio(0);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		remainTime -= Time.deltaTime;
+		// With boosterDelay 1 and remainTime 0.25 the fill is 0.75. At zero or below it is 1 and
+		// the full marker shows.
+		if(0 < remainTime)
+			ChangeRatio(1 - remainTime / boosterDelay);
+		else
+			ChangeRatio(1);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; attaching it changes nothing.
+/// </summary>
+public class EffectController : MonoBehaviour {
+
+	void Update ()
+	{
+
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Base for widgets redrawn on every enable; subclasses override Refresh.
+/// </summary>
+public class EnableGUI : MonoBehaviour {
+	public virtual void Refresh()
+	{
+		print("EnableGUI::Refresh");
+	}
+	
+	void OnEnable()
+	{
+		Refresh();
+	}
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
