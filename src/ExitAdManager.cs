@@ -51,6 +51,8 @@ public class ExitAdManager : MonoBehaviour {
 		if(show) return;
 		target.SetActive(true);
 		show = true;
+		if(0 < urls.Count)
+			ad.Show(RandomURLIndex(), GetLink());
 	}
 	
 	public void Hide() {

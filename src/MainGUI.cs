@@ -368,6 +368,8 @@ public class MainGUI : MonoBehaviour
 	public void LoadedConfig()
 	{		
 		newVersion = Config.GetInt("System", "version");
+		ExitAdManager.instance.AddURL(Config.GetValue("ExitAd", "url"), Config.GetValue("ExitAd", "link"));
+		ExitAdManager.instance.SetClickedCancel(ExitAdCancel);
 		
 		if (GameController.instance.GetCurrStage () == 0)
 		{
@@ -407,6 +409,7 @@ public class MainGUI : MonoBehaviour
 				else
 				{
 					exitPannel.SetActive(true);
+					ExitAdManager.instance.Show();
 				}
 			}
 			else
