@@ -194,6 +194,7 @@ public static class Scenes
 		timeAttack.lbStep = Label("TimeAttackBestStep", page, "0");
 		timeAttack.lbRank = Label("TimeAttackRank", page, "-");
 		Button("TimeAttackStart", page, timeAttack.ClickStart);
+		Button("TimeAttackBack", page, gui.BackMode);
 	}
 
 	static GameObject BuildGarage(GameObject page)

@@ -58,6 +58,7 @@ public class GameController : MonoBehaviour {
 		lifeCount = 3;
 		MainGUI.instance.ChangeLife(lifeCount);
 		MainGUI.instance.Restart();
+		ShowAdMob(false);
 
 		StageData stage = StageObjectManager.instance.GetStageData(currStage);
 		Car.instance.transform.position = stage.startPosition.position;
