@@ -356,6 +356,8 @@ public static class Scenes
 			Obj("Zone1", parking.gameObject, 0, 0, 20).AddComponent<ParkingZoneTrigger>(),
 			Obj("Zone2", parking.gameObject, 10, 0, 30).AddComponent<ParkingZoneTrigger>()
 		};
+		foreach(ParkingZoneTrigger zone in parking.parkingZone)
+			zone.gameObject.SetActive(false);
 		Add<Collider>("Wall", null).gameObject.AddComponent<CollisionController>();
 		BuildScenery();
 	}

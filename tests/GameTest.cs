@@ -47,7 +47,7 @@ public abstract class GameTest
 			Run("tap TimeAttackStart");
 		else
 			Run("tap " + stage);
-		Run("tap GamePlayReadySkip", "wait 3.2");
+		Run("wait 0.1", "tap GamePlayReadySkip", "wait 3.2");
 	}
 
 	protected static void Park(string zone)
