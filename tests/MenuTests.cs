@@ -115,6 +115,7 @@ public class MenuTests : GameTest
 		Assert.Null(Find("4"));
 		Assert.Equal("12500", Label("GarageCoin"));
 		Assert.Equal("0", Label("GarageTrophy"));
+		Assert.Contains("price = 12500", Label("LogLabel"));
 		Run("tap CarBuyInfo");
 		Assert.NotNull(Find("CarBuyPopup"));
 	}
