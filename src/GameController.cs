@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Kept across scene loads: game mode, coins, saved progress, and the flow of a stage from its
@@ -48,13 +47,11 @@ public class GameController : MonoBehaviour {
 	void OnLevelWasLoaded(int level)
 	{
 		if(currStage != 0)
-			StartCoroutine(StartStage());
+			StartStage();
 	}
 
-	IEnumerator StartStage()
+	void StartStage()
 	{
-		// Waits one frame so that every object of the stage scene has run its Start.
-		yield return null;
 		lifeCount = 3;
 		MainGUI.instance.ChangeLife(lifeCount);
 		MainGUI.instance.Restart();

@@ -123,7 +123,7 @@ public class StageTests : GameTest
 		Assert.NotNull(Find("58_GameFailRetry"));
 		Assert.True(Get<AudioSource>("Failed").isPlaying);
 		Assert.Contains("GoogleAnalytics: LogScreen stage1 - Fail", output);
-		Assert.NotNull(Find("Prefabs/CrashEffect(Clone)"));
+		Assert.NotNull(Find("CrashEffect(Clone)"));
 		Run("hit Wall Body");
 		Assert.Equal(0, GameController.instance.lifeCount);
 	}
@@ -135,7 +135,7 @@ public class StageTests : GameTest
 		Run("enter CoinSilver Body", "enter CoinGold Body");
 		Assert.Equal(12515, GameController.instance.GetGameCoin());
 		Assert.Null(Find("CoinSilver"));
-		Assert.NotNull(Find("Prefabs/CoinEffect01(Clone)"));
+		Assert.NotNull(Find("CoinEffect01(Clone)"));
 		Run("enter Wall Body");
 		Assert.Equal(12515, GameController.instance.GetGameCoin());
 	}

@@ -89,7 +89,7 @@ namespace UnityEngine
 		{
 			if(typeof(Texture).IsAssignableFrom(type))
 				return new Texture2D { name = path };
-			return new GameObject(path, true);
+			return new GameObject(Path.GetFileName(path), true);
 		}
 	}
 
