@@ -36,7 +36,6 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
-		public bool CompareTag(string tag) { return go.CompareTag(tag); }
 	}
 
 	public class Behaviour : Component

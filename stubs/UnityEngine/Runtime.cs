@@ -40,18 +40,14 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return Input.key == key; }
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		public bool isDone { get; internal set; }
 	}
@@ -108,9 +104,9 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		public Vector3 origin;
 
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; }
 	}
 
 	public struct RaycastHit
