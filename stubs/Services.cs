@@ -1,7 +1,6 @@
 // Stand-ins for the services that are not rebuilt (ads, billing, analytics, the studio ranking server): they print what they are asked.
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using UnityEngine;
 
 public class NGAdmob
@@ -75,91 +74,42 @@ public class DorvotroNetwork
 
 public class GameNetwork
 {
-	// key -> (id -> value), ids in the order they were first stored
-	static Dictionary<string, List<KeyValuePair<string, int>>> data = new Dictionary<string, List<KeyValuePair<string, int>>>();
+	// key -> (id -> value)
+	static Dictionary<string, Dictionary<string, int>> data = new Dictionary<string, Dictionary<string, int>>();
+
+	static Dictionary<string, int> Values(string key)
+	{
+		if (!data.ContainsKey(key)) data[key] = new Dictionary<string, int>();
+		return data[key];
+	}
 
 	public static void SetData(string id, string key, int value)
 	{
-		List<KeyValuePair<string, int>> entries;
-		if (!data.TryGetValue(key, out entries))
-		{
-			entries = new List<KeyValuePair<string, int>>();
-			data[key] = entries;
-		}
-		for (int i = 0; i < entries.Count; ++i)
-		{
-			if (entries[i].Key == id)
-			{
-				entries[i] = new KeyValuePair<string, int>(id, value);
-				return;
-			}
-		}
-		entries.Add(new KeyValuePair<string, int>(id, value));
+		Values(key)[id] = value;
 	}
 
 	public static void GetData(string id, string key, DorvotroNetwork.delegateResult cb)
 	{
-		Answer(id, key, cb);
+		GetDataRank(id, key, cb);
 	}
 
 	public static void GetDataRank(string id, string key, DorvotroNetwork.delegateResult cb)
 	{
-		Answer(id, key, cb);
+		Dictionary<string, int> values = Values(key);
+		cb(values.ContainsKey(id) ? "[" + Entry(values, values[id]) + "]" : "[{\"r\": \"n\"}]");
 	}
 
 	public static void GetDataTopRank(string key, int count, DorvotroNetwork.delegateResult cb)
 	{
-		List<KeyValuePair<string, int>> entries;
-		List<KeyValuePair<string, int>> top = new List<KeyValuePair<string, int>>();
-		if (data.TryGetValue(key, out entries))
-			top = entries.OrderByDescending(e => e.Value).Take(count).ToList();	// stable: earlier entries win ties
-		if (top.Count == 0)
-		{
-			Send(cb, "[{\"r\": \"n\"}]");
-			return;
-		}
-		StringBuilder json = new StringBuilder("[");
-		for (int i = 0; i < top.Count; ++i)
-		{
-			if (i > 0) json.Append(", ");
-			json.Append(Entry(top[i].Value, Rank(entries, top[i].Value)));
-		}
-		json.Append("]");
-		Send(cb, json.ToString());
+		Dictionary<string, int> values = Values(key);
+		IEnumerable<string> top = values.Values.OrderByDescending(v => v).Take(count).Select(v => Entry(values, v));
+		cb(values.Count == 0 ? "[{\"r\": \"n\"}]" : "[" + string.Join(", ", top) + "]");
 	}
 
-	static void Answer(string id, string key, DorvotroNetwork.delegateResult cb)
+	// rank is 1 + the number of ids with a higher value
+	static string Entry(Dictionary<string, int> values, int value)
 	{
-		List<KeyValuePair<string, int>> entries;
-		if (data.TryGetValue(key, out entries))
-		{
-			foreach (KeyValuePair<string, int> e in entries)
-			{
-				if (e.Key == id)
-				{
-					Send(cb, "[" + Entry(e.Value, Rank(entries, e.Value)) + "]");
-					return;
-				}
-			}
-		}
-		Send(cb, "[{\"r\": \"n\"}]");
-	}
-
-	static int Rank(List<KeyValuePair<string, int>> entries, int value)
-	{
-		int rank = 1;
-		foreach (KeyValuePair<string, int> e in entries)
-			if (e.Value > value) ++rank;
-		return rank;
-	}
-
-	static string Entry(int value, int rank)
-	{
+		int rank = 1 + values.Values.Count(v => v > value);
 		return "{\"r\": \"y\", \"value\": \"" + value + "\", \"rank\": \"" + rank + "\"}";
-	}
-
-	static void Send(DorvotroNetwork.delegateResult cb, string json)
-	{
-		if (cb != null) cb(json);
 	}
 }
