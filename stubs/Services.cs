@@ -23,8 +23,7 @@ public class IAPManager
 	public static void Init()
 	{
 		Debug.Log("IAPManager: Init");
-		GameObject go = GameObject.Find("MainGUI");
-		if (go != null) go.SendMessage("BillingSupportedEvent");
+		Tell("BillingSupportedEvent");
 	}
 
 	public static void GetProductData()
@@ -34,26 +33,25 @@ public class IAPManager
 
 	public static void RequestPurchase(int index)
 	{
-		if (!paid)
-		{
-			Debug.Log("IAPManager: purchase of item " + index + " was not paid");
-			return;
-		}
-		Debug.Log("IAPManager: purchase of item " + index + " was paid");
-		GameObject go = GameObject.Find("MainGUI");
-		if (go != null) go.SendMessage("BuyNoAd");
+		Answer("purchase of item " + index);
 	}
 
 	public static void restoreCompletedTransactions()
 	{
-		if (!paid)
-		{
-			Debug.Log("IAPManager: nothing was restored");
-			return;
-		}
-		Debug.Log("IAPManager: restored BuyNoAd");
+		Answer("restore");
+	}
+
+	// Unpaid unless a test has set paid; a paid answer reaches ShopGUI.BuyNoAd on the MainGUI object.
+	static void Answer(string request)
+	{
+		Debug.Log("IAPManager: " + request + (paid ? ": paid" : ": not paid"));
+		if (paid) Tell("BuyNoAd");
+	}
+
+	static void Tell(string message)
+	{
 		GameObject go = GameObject.Find("MainGUI");
-		if (go != null) go.SendMessage("BuyNoAd");
+		if (go != null) go.SendMessage(message);
 	}
 }
 

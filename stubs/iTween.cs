@@ -44,11 +44,7 @@ public class iTween : MonoBehaviour
 	{
 		elapsed += Time.deltaTime;
 		float k = time > 0f ? elapsed / time : 1f;
-		if (k > 1f) k = 1f;
-		Vector3 p = new Vector3(
-			from.x + (to.x - from.x) * k,
-			from.y + (to.y - from.y) * k,
-			from.z + (to.z - from.z) * k);
+		Vector3 p = Vector3.Lerp(from, to, k);
 		if (isLocal)
 			transform.localPosition = p;
 		else

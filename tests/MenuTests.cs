@@ -153,8 +153,8 @@ public class MenuTests : GameTest
 	{
 		Run("tap ShopBtn");
 		string output = Output("tap BuyRemoveAd", "tap Restore");
-		Assert.Contains("was not paid", output);
-		Assert.Contains("nothing was restored", output);
+		Assert.Contains("purchase of item 0: not paid", output);
+		Assert.Contains("restore: not paid", output);
 		Assert.Contains("GetProductData", output);
 		Assert.NotNull(Find("BuyRemoveAd"));
 		IAPManager.paid = true;
