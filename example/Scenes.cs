@@ -59,8 +59,9 @@ public static class Scenes
 
 	static GameObject Button(string name, GameObject parent, Action onClick)
 	{
-		Add<UIButton>(name, parent).onClick = onClick;
-		return parent.transform.FindChild(name).gameObject;
+		UIButton button = Add<UIButton>(name, parent);
+		button.onClick = onClick;
+		return button.gameObject;
 	}
 
 	static void NguiButtons(GameObject parent, params string[] names)
@@ -243,15 +244,16 @@ public static class Scenes
 
 	static void BuildPlay(MainGUI gui, GameObject page)
 	{
-		NguiButtons(page, "23_GamePlayCameraZoom", "24_GamePlayCameraDefult", "29_GamePlayPause");
-		page.transform.FindChild("23_GamePlayCameraZoom").gameObject.AddComponent<UISprite>();
-		page.transform.FindChild("24_GamePlayCameraDefult").gameObject.AddComponent<UISprite>();
+		NguiButtons(page, "29_GamePlayPause");
+		Sprite("23_GamePlayCameraZoom", page).gameObject.AddComponent<NguiButton>();
+		Sprite("24_GamePlayCameraDefult", page).gameObject.AddComponent<NguiButton>();
 		Label("25_GamePlayMoney", page);
 		for(int i = 1; i <= 3; ++i)
 			Sprite((25 + i) + "_GamePlayLife" + i, page, "heart_001");
-		Sprite("31_GamePlayGearBG", page, "gear_D_001").gameObject.AddComponent<Gear>();
-		Obj("32_GamePlayGearD", page.transform.FindChild("31_GamePlayGearBG").gameObject);
-		Obj("33_GamePlayGearR", page.transform.FindChild("31_GamePlayGearBG").gameObject);
+		GameObject gear = Sprite("31_GamePlayGearBG", page, "gear_D_001").gameObject;
+		gear.AddComponent<Gear>();
+		Obj("32_GamePlayGearD", gear);
+		Obj("33_GamePlayGearR", gear);
 		Add<Acc>("Acc", page);
 		Add<Brake>("Brake", page);
 		Obj("Handler", page, -100, 0, 0).AddComponent<Handler>();
@@ -394,8 +396,9 @@ public static class Scenes
 		flag.gameObject.AddComponent<Animation>();
 		flag.ani = new AnimationClip { name = "wave" };
 		flag.delay = 1;
-		Add<NPCCar>("NPCCar", scenery).gameObject.AddComponent<Animation>();
-		scenery.transform.FindChild("NPCCar").GetComponent<NPCCar>().remainTime = 2;
+		NPCCar npcCar = Add<NPCCar>("NPCCar", scenery);
+		npcCar.gameObject.AddComponent<Animation>();
+		npcCar.remainTime = 2;
 		GameObject npc = Obj("NPCCarMove", scenery, 20, 0, 0, 90);
 		npc.AddComponent<Rigidbody>();
 		npc.AddComponent<NPCCarMove>();

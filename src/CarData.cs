@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// One car of the roster: stats are on a 0–100 scale.
 /// </summary>
