@@ -46,7 +46,8 @@ public class LibraryTests : GameTest
 		tab.Add(first);
 		tab.Add(second);
 		Assert.True(first.IsOn() && !second.IsOn());
-		Assert.StartsWith("tab1 ", Frame(tab).Substring(Frame(tab).LastIndexOf("tab1 ")));
+		string draws = Frame(tab);
+		Assert.StartsWith("tab1 ", draws.Substring(draws.LastIndexOf("tab")));
 		Frame(tab, 210, 10);
 		Assert.True(second.IsOn() && !first.IsOn());
 		Assert.Contains("tab1off", Frame(tab).Split(" tab2 ")[0]);

@@ -241,7 +241,7 @@ public class StageTests : GameTest
 		Run("tap GamePlayReadySkip", "wait 3.2", "hit Wall Body", "hit Wall Body", "hit Wall Body", "tap ResultGarage", "wait 0.1");
 		Assert.Equal(MainGUI.GUIMode.GARAGE, Mode);
 		Assert.Equal(0, GameController.currStage);
-		Run("tap ThemeStage".Replace("ThemeStage", "73_GarageOK"), "tap ThemeStage", "tap 1", "wait 0.1", "tap GamePlayReadySkip", "wait 3.2", "tap 29_GamePlayPause", "tap 40_GamePauseMenu", "wait 0.1");
+		Run("tap 73_GarageOK", "tap ThemeStage", "tap 1", "wait 0.1", "tap GamePlayReadySkip", "wait 3.2", "tap 29_GamePlayPause", "tap 40_GamePauseMenu", "wait 0.1");
 		Assert.Equal("select_level", Application.loadedLevelName);
 		Assert.Equal(MainGUI.GUIMode.STAGE, Mode);
 	}
