@@ -92,7 +92,13 @@ public static class Host
 				path += "  \"" + label.text + "\"";
 			if(sprite != null)
 				path += "  [" + sprite.spriteName + " " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + "]";
-			Console.WriteLine(path);
+			Console.WriteLine(path + Vector("@", go.transform.localPosition) + Vector("^", go.transform.localRotation.eulerAngles));
 		}
+	}
+
+	static string Vector(string mark, Vector3 v)
+	{
+		string text = string.Join(" ", Array.ConvertAll(new float[] { v.x, v.y, v.z }, f => (Math.Round(f, 1) + 0.0).ToString(CultureInfo.InvariantCulture)));
+		return text == "0 0 0" ? "" : "  " + mark + "(" + text + ")";
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -9,12 +10,13 @@ public static class Scenes
 {
 	public const int UILayer = 8;
 	static MainGUI gui;
-	public static readonly string[] stageScenes = { "stage1", "stage2", "stage3", "stage4", "stage5", "stage6" };
+	public static readonly string[] timeAttackScenes = Enumerable.Range(1, 25).Select(i => "stage" + i).ToArray();
+	public static readonly string[] stageScenes = timeAttackScenes[..6];
 
 	public static void Register()
 	{
 		Engine.Register("select_level", BuildMenu);
-		foreach(string name in stageScenes)
+		foreach(string name in timeAttackScenes)
 			Engine.Register(name, BuildStage);
 	}
 
@@ -191,7 +193,7 @@ public static class Scenes
 	static void BuildTimeAttack(GameObject page)
 	{
 		TimeAttackPage timeAttack = page.AddComponent<TimeAttackPage>();
-		timeAttack.sceneNames = stageScenes;
+		timeAttack.sceneNames = timeAttackScenes;
 		timeAttack.lbStep = Label("TimeAttackBestStep", page, "0");
 		timeAttack.lbRank = Label("TimeAttackRank", page, "-");
 		Button("TimeAttackStart", page, timeAttack.ClickStart);
@@ -271,7 +273,7 @@ public static class Scenes
 		Add<Navi>("Navi", page);
 		Sprite("ReverseParking", page, "reverse_001").gameObject.AddComponent<ReverseParking>();
 		Add<SoundButton>("SoundButton", page).type = SoundManager.Sound_Type.Success;
-		gui.m_goGamePause = Obj("GamePause", page, false);
+		gui.m_goGamePause = Obj("GamePause", gui.gameObject, false);
 		NguiButtons(gui.m_goGamePause, "38_GamePausePlay", "39_GamePauseRetry", "40_GamePauseMenu");
 	}
 
@@ -342,9 +344,10 @@ public static class Scenes
 		StageObjectManager stages = Add<StageObjectManager>("StageObjectManager", null);
 		stages.limitTimes = new int[] { 10, 10, 10, 11, 10 };
 		stages.stageObjects = new GameObject[5];
+		int group = (GameController.currStage - 1) / 5 * 5;
 		for(int i = 0; i < 5; ++i)
 		{
-			GameObject stage = stages.stageObjects[i] = Obj((i + 1).ToString(), stages.gameObject);
+			GameObject stage = stages.stageObjects[i] = Obj((group + i + 1).ToString(), stages.gameObject);
 			StageData data = stage.AddComponent<StageData>();
 			data.goldTime = 10 * (i + 1);
 			data.startPosition = Obj("Start", stage, 0, 0, -10 * i).transform;
@@ -390,7 +393,7 @@ public static class Scenes
 		sound.type = SoundManager.Sound_Type.Success;
 		sound.tags = new string[] { "Player" };
 		EffectCollider effect = Add<EffectCollider>("EffectCollider", scenery);
-		effect.effect = Obj("Spark", scenery, false);
+		effect.effect = (GameObject)Resources.Load("Prefabs/Spark");
 		effect.limitCount = 1;
 		ObjectAnimation flag = Add<ObjectAnimation>("Flag", scenery);
 		flag.gameObject.AddComponent<Animation>();

@@ -12,8 +12,9 @@ public class LibraryTests : GameTest
 	}
 
 	static NGElement clicked;
+	static int clicks;
 
-	static void Click(NGElement element) { clicked = element; }
+	static void Click(NGElement element) { clicked = element; clicks++; }
 
 	static string Frame(NGElement element, float x = -1, float y = -1)
 	{
@@ -42,13 +43,15 @@ public class LibraryTests : GameTest
 
 		NGTab tab = new NGTab(NGGUI.LAYOUT.LayoutLT, new Rect(0, 0, 400, 50));
 		NGToggleButton first = new NGToggleButton(NGGUI.LAYOUT.LayoutLT, new Rect(0, 0, 100, 50), "tab1", "tab1off");
-		NGToggleButton second = new NGToggleButton(NGGUI.LAYOUT.LayoutLT, new Rect(200, 0, 100, 50), "tab2", "tab2off");
+		NGToggleButton second = new NGToggleButton(NGGUI.LAYOUT.LayoutLT, new Rect(200, 0, 100, 50), "tab2", "tab2off", Click);
 		tab.Add(first);
 		tab.Add(second);
 		Assert.True(first.IsOn() && !second.IsOn());
 		string draws = Frame(tab);
 		Assert.StartsWith("tab1 ", draws.Substring(draws.LastIndexOf("tab")));
+		clicks = 0;
 		Frame(tab, 210, 10);
+		Assert.Equal(1, clicks);
 		Assert.True(second.IsOn() && !first.IsOn());
 		Assert.Contains("tab1off", Frame(tab).Split(" tab2 ")[0]);
 

@@ -40,9 +40,9 @@ public class MenuTests : GameTest
 	public void MorePanelSlidesDownAndBack()
 	{
 		Run("tap 05_MoreBtn", "wait 1.1");
-		Assert.Equal(-85, Find("MainMore").transform.localPosition.y, 3);
+		Assert.Contains("MAIN_MENU/MainMore  @(0 -85 0)\n", Output("show"));
 		Run("tap 05_MoreBtn", "wait 1.1");
-		Assert.Equal(0, Find("MainMore").transform.localPosition.y, 3);
+		Assert.Contains("MAIN_MENU/MainMore\n", Output("show"));
 	}
 
 	[Fact]
@@ -93,7 +93,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void StageButtonLoadsItsStageAndLockedOneDoesNothing()
 	{
-		Run("tap 01_MainBG", "tap ThemeStage", "tap 2");
+		Run("tap 01_MainBG", "tap ThemeStage", "tap 2", "tap 6", "wait 0.1");
 		Assert.Equal("select_level", Application.loadedLevelName);
 		Run("tap 1");
 		Assert.Equal("stage1", Application.loadedLevelName);

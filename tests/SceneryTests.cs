@@ -34,7 +34,7 @@ public class SceneryTests : GameTest
 		Assert.True(Get<AudioSource>("Success").isPlaying);
 
 		Run("hit EffectCollider Body", "hit EffectCollider Body");
-		Assert.Single(Engine.Objects, go => go.name == "Spark(Clone)");
+		Assert.Single(Engine.Objects, go => go.name == "Spark(Clone)" && go.activeInHierarchy);
 	}
 
 	[Fact]
@@ -42,7 +42,6 @@ public class SceneryTests : GameTest
 	{
 		Assert.Equal("default", Get<Animation>("NPCCar").playing);
 		Assert.Null(Get<Animation>("Flag").playing);
-		Get<ObjectAnimation>("Flag").Enable(true);
 		Run("wait 1.1");
 		Assert.Equal("wave", Get<Animation>("Flag").playing);
 

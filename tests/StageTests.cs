@@ -53,7 +53,7 @@ public class StageTests : GameTest
 		Run("release Handler", "wait 1");
 		Assert.Equal(0, Find("Handler").transform.eulerAngles.z, 1);
 
-		Run("tap BoosterGUI", "wait 0.5");
+		Run("tap BoosterGUI", "wait 0.5", "tap BoosterGUI");
 		Assert.InRange(Get<UISprite>("BoosterDelay").fillAmount, 0.3f, 0.7f);
 		Assert.Null(Find("BoosterFull"));
 		Run("wait 1");
@@ -83,7 +83,9 @@ public class StageTests : GameTest
 	[Fact]
 	public void PauseStopsTimeUntilResumed()
 	{
-		StartStage();
+		Run("tap 01_MainBG", "tap ThemeStage", "tap 1", "wait 0.1", "key escape");
+		Assert.NotNull(Find("GamePause"));
+		Run("tap 38_GamePausePlay", "tap GamePlayReadySkip", "wait 3.2");
 		Run("tap 29_GamePlayPause");
 		Assert.NotNull(Find("GamePause"));
 		Assert.Equal(0, Time.timeScale);
@@ -222,6 +224,17 @@ public class StageTests : GameTest
 		Assert.Equal("800", Label("TAPrize"));
 		Assert.Equal("1", Label("TABestStep"));
 		Assert.Equal(13300, GameController.instance.GetGameCoin());
+
+		Run("tap TimeAttackRetry");
+		for(int step = 1; step <= 6; ++step)
+		{
+			Run("wait 0.1", "tap GamePlayReadySkip", "wait 3.2");
+			Park("Zone1");
+			Park("Zone2");
+		}
+		Assert.Equal("stage7", Application.loadedLevelName);
+		Run("wait 0.1");
+		Assert.True(Child("StageObjectManager", "7").activeSelf);
 	}
 
 	[Fact]

@@ -86,6 +86,7 @@ namespace UnityEngine
 			RunRoutines();
 			Send("LateUpdate");
 			GUI.draws.Clear();
+			GUI.clickUsed = false;
 			Send("OnGUI");
 			EndFrame();
 		}

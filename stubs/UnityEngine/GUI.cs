@@ -16,10 +16,15 @@ namespace UnityEngine {
 			Record(position, image);
 		}
 
+		// The first button under the click takes it; the engine clears this before each OnGUI pass.
+		internal static bool clickUsed;
+
 		// Mouse position is in GUI coordinates (origin top-left).
 		public static bool Button(Rect position, Texture image) {
 			Record(position, image);
-			return Input.GetMouseButtonDown(0) && position.Contains(Input.mousePosition);
+			if(clickUsed || !Input.GetMouseButtonDown(0) || !position.Contains(Input.mousePosition))
+				return false;
+			return clickUsed = true;
 		}
 
 		// A null image draws nothing, so nothing is recorded.
