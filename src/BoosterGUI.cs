@@ -9,10 +9,12 @@ public class BoosterGUI : MonoBehaviour
 	public float remainTime = 0;
 	
 	/// <summary>
-	/// Restarts the cooldown display; Car.Booster is called whatever time remains.
+	/// Boosts and restarts the cooldown once the fill is full; a tap during the cooldown does nothing.
 	/// </summary>
 	public void ClickBosster()
 	{
+		if(0 < remainTime)
+			return;
 		remainTime = boosterDelay;
 		Car.instance.Booster();
 	}

@@ -73,6 +73,8 @@ public class GameController : MonoBehaviour {
 
 	public void Go()
 	{
+		foreach(ObjectAnimation objectAnimation in FindObjectsOfType(typeof(ObjectAnimation)))
+			objectAnimation.Enable(true);
 		if(IsGameMode(GameMode.TIMEATTACK))
 			GameTime.Go(GetThemeManager().limitTime[currStage - 1], TimeOver);
 		else

@@ -15,8 +15,8 @@ public class StageBtnClick : MonoBehaviour
 	void Update() {}
 
 	/// <summary>
-	/// Turns the button into a "coming soon" tile by hiding every child widget, including the lock,
-	/// so it is not blocked by the lock check.
+	/// Turns the button into a "coming soon" tile by hiding every child widget but the lock, so the
+	/// lock check keeps it from being played.
 	/// </summary>
 	public void CommingSoon()
 	{
@@ -26,7 +26,7 @@ public class StageBtnClick : MonoBehaviour
 		m_uspTrophy.gameObject.SetActive( false );
 		m_ulbStage.gameObject.SetActive( false );
 		m_ulbTime.gameObject.SetActive( false );
-		m_uspLock.gameObject.SetActive( false );
+		m_uspLock.gameObject.SetActive( true );
 	}
 	public void SetStage( int stage)
 	{

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -31,6 +32,12 @@ namespace UnityEngine
 		public static implicit operator bool(Object o)
 		{
 			return o != null;
+		}
+
+		// Components of the type on active objects.
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			return GameObject.all.Where(go => go.activeInHierarchy).SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static Object Instantiate(Object original)
