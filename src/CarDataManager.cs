@@ -59,6 +59,7 @@ public class CarDataManager : MonoBehaviour {
 		// minPrice is the price of the first car with use set whose "HaveCar"+index pref is 0. For
 		// example, if car 0 is owned and car 1 is not, it is 13000. It stays 0 when every such car
 		// is owned.
+		_minPrice = 0;
 		for(int i=0;i<carData.Length;++i)
 		{
 			CarData carData = this.carData[i];

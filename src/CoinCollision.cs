@@ -3,6 +3,7 @@ using UnityEngine;
 public class CoinCollision : MonoBehaviour
 {
 	public int		m_nValue = 5;		// 코인의 점수.
+	bool			m_bCollected = false;
 
 	// Use this for initialization
 	void Start () {
@@ -25,10 +26,11 @@ public class CoinCollision : MonoBehaviour
 			{
 				if( null != other.transform.parent.parent )
 				{
-					if( "Player" == other.tag )
+					if( "Player" == other.tag && !m_bCollected )
 					{
-						// The coin is destroyed after being counted, so it can be collected only
-						// once. The effect removes itself after 5 seconds.
+						// m_bCollected stops a second collider in the same frame, before the
+						// destroy takes effect. The effect removes itself after 5 seconds.
+						m_bCollected = true;
 						GameController.instance.AddGameCoin( m_nValue );
 						GameObject goEffect = (GameObject)Instantiate( Resources.Load( "Prefabs/CoinEffect01" ) );
 						goEffect.transform.position = this.transform.position;

@@ -73,11 +73,11 @@ public class GameTime : MonoBehaviour {
 		int min = time/6000;
 		float sec = time%6000;
 		uiLabel.text = min.ToString("00:00:")+sec.ToString("00:00");
-		// Reaching zero stops the clock and calls function once.
-		if(time == 0)
+		// A countdown reaching zero stops the clock and calls function once, when one is set.
+		if(reverse && time == 0)
 		{
 			isStop = true;
-			function();
+			if(function != null) function();
 		}
 	}
 }

@@ -65,7 +65,7 @@ public class Handler : MonoBehaviour
 	{
 		if( !isDown )
 		{
-			if( transform.eulerAngles.z != 0 )
+			if( angle != 0 )
 			{
 				// On release the wheel returns toward 0 at rotSpeed degrees per second. The last
 				// step is capped so it stops exactly at 0 and does not overshoot.

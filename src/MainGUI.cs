@@ -274,8 +274,11 @@ public class MainGUI : MonoBehaviour
 	public void Fail()
 	{		
 		this.Stop();
-		// Fail keeps the award, record and coin from the last Success call, so the board shows
-		// those values, and a zero award plays the fail sound.
+		// A failed race has no award, record or coin, so the board shows the fail title and the
+		// fail sound plays.
+		this.award = 0;
+		this.bNewRecord = false;
+		this.awardCoin = 0;
 		GameNetwork.GetDataRank(SystemInfo.deviceUniqueIdentifier, totalTrophKey, new DorvotroNetwork.delegateResult(RecvGetMyRank));
 		GameNetwork.GetDataTopRank(totalTrophKey, 1, new DorvotroNetwork.delegateResult(RecvGetTopRank));
 		this.SetMode(GUIMode.POPUP_SUCCESS);
@@ -350,7 +353,7 @@ public class MainGUI : MonoBehaviour
 
 	public void ExitAdCancel()
 	{
-		BackMode();
+		exitPannel.SetActive(false);
 		Time.timeScale = 1f;
 	}
 
@@ -858,7 +861,7 @@ public class MainGUI : MonoBehaviour
 				case "400_GameSuccess ":	
 					m_goGameSuccess = tTrans.gameObject;
 					
-					m_goGamePlay.SetActive(false);
+					m_goGameSuccess.SetActive(false);
 					break;
 				}
 			}

@@ -14,10 +14,12 @@ public class ParkingZoneTrigger : MonoBehaviour {
 	public void Enable(bool v) {
 		enable = v;
 		enteredColliderCount = 0;
+		bSuccess = false;
 	}
 	
 	public void Restart() {
 		enteredColliderCount = 0;
+		bSuccess = false;
 	}
 	
 	void OnEnable() {
@@ -51,7 +53,7 @@ public class ParkingZoneTrigger : MonoBehaviour {
 	void Update () {		
 		
 		// Success needs more than 0.2 s fully inside and facing forward. bSuccess limits it to
-		// once per zone object.
+		// once until the zone is enabled or restarted again.
 		if(IsEnter()) {
 			
 			if(!IsReverse()) {

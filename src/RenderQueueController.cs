@@ -9,8 +9,15 @@ public class RenderQueueController : MonoBehaviour {
 	public void ChangeTarget(GameObject obj) {
 		target = obj;
 		// The queue is the target's first child renderer plus order. For example, 3000 plus 1
-		// gives 3001.
-		renderer.material.renderQueue = target.GetComponentInChildren<Renderer>().material.renderQueue + order;
+		// gives 3001. Without an own renderer, the child renderers take it, as in Start.
+		int renderQueue = target.GetComponentInChildren<Renderer>().material.renderQueue + order;
+		if(renderer) {
+			renderer.material.renderQueue = renderQueue;
+		} else {
+			foreach(Renderer r in GetComponentsInChildren<Renderer>()) {
+				r.material.renderQueue = renderQueue;
+			}
+		}
 	}
 	
 	// Use this for initialization

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class ToggleObjectTrigger : MonoBehaviour {
 
+	int count = 0;
+
 	// Use this for initialization
 	void Awake () {
 		// Hidden from the start. Shown only while some collider is inside the trigger.
@@ -9,10 +11,11 @@ public class ToggleObjectTrigger : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter() {
+		++count;
 		renderer.enabled = true;
 	}
 	
 	void OnTriggerExit() {
-		renderer.enabled = false;
+		renderer.enabled = 0 < --count;
 	}
 }

@@ -13,8 +13,12 @@ public class URLButton : MonoBehaviour
 	
 	// Use this for initialization
 	void Start () {
-		// Start overwrites url with androidURL, so that is what OnClick opens.
+		// Start overwrites url with the platform's link, so that is what OnClick opens.
+#if UNITY_IPHONE
+		url = iPhoneURL;
+#else
 		url = androidURL;
+#endif
 	}
 	
 	// Update is called once per frame

@@ -186,6 +186,8 @@ public class MenuTests : GameTest
 		Run("tap ExitAdCancel");
 		Assert.Null(Find("ExitPannel"));
 		Assert.Equal(1f, Time.timeScale);
+		Run("tap 01_MainBG", "key escape", "tap ExitAdCancel");
+		Assert.Equal(MainGUI.GUIMode.THEME, Mode);
 		Run("key escape");
 		Assert.Contains("Application.Quit", Output("tap ExitAdQuit"));
 	}

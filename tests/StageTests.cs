@@ -52,6 +52,9 @@ public class StageTests : GameTest
 		Assert.Equal(270, Find("Handler").transform.eulerAngles.z, 1);
 		Run("release Handler", "wait 1");
 		Assert.Equal(0, Find("Handler").transform.eulerAngles.z, 1);
+		Run("press Handler", "drag Handler -100 100", "drag Handler -200 0", "drag Handler -100 -100", "drag Handler 0 0");
+		Run("drag Handler -100 100", "drag Handler -200 0", "drag Handler -100 -100", "drag Handler 0 0", "release Handler", "wait 0.5");
+		Assert.InRange(Find("Handler").transform.eulerAngles.z, 90, 270);
 
 		Run("tap BoosterGUI", "wait 0.5", "tap BoosterGUI");
 		Assert.InRange(Get<UISprite>("BoosterDelay").fillAmount, 0.3f, 0.7f);
@@ -85,7 +88,10 @@ public class StageTests : GameTest
 	{
 		Run("tap 01_MainBG", "tap ThemeStage", "tap 1", "wait 0.1", "key escape");
 		Assert.NotNull(Find("GamePause"));
-		Run("tap 38_GamePausePlay", "tap GamePlayReadySkip", "wait 3.2");
+		// Paused on the frame the clock starts.
+		Run("tap 38_GamePausePlay", "tap GamePlayReadySkip", "wait 2.9333", "key escape", "wait 0.1");
+		Run("tap 38_GamePausePlay", "wait 0.1");
+		Assert.NotEqual("00:00:00:00", Label("GameTime"));
 		Run("tap 29_GamePlayPause");
 		Assert.NotNull(Find("GamePause"));
 		Assert.Equal(0, Time.timeScale);
