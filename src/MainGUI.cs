@@ -229,16 +229,16 @@ public class MainGUI : MonoBehaviour
 		print("TIMEATTACK");
 		this.Stop();
 		this.SetMode(GUIMode.POPUP_SUCCESS);
-		string a = "TIME OVER";
-		// On time over b is one stage below the current one, on success it is the current stage,
-		// so the shown stage is the last one cleared.
-		int b = GameController.currStage - 1;
+		string title = "TIME OVER";
+		// On time over step is one stage below the current one, on success it is the current
+		// stage, so the shown stage is the last one cleared.
+		int step = GameController.currStage - 1;
 		if (award > 0)
 		{
-			a = "SUCCESS";
-			b = b + 1;
+			title = "SUCCESS";
+			step = step + 1;
 		}
-		GameGUI.ShowSuccessTimeAttack(a, b, coin);
+		GameGUI.ShowSuccessTimeAttack(title, step, coin);
 		if (award == 0)
 		{
 			SoundManager.instance.Stop(SoundManager.Sound_Type.GameBGM);
