@@ -38,9 +38,7 @@ public class ExitAd : MonoBehaviour {
 		if(www.error == null) {
 			UITexture texture = gameObject.GetComponent<UITexture>();
 			texture.mainTexture = www.texture;
-			
-			UITexture t = GetComponent<UITexture>();
-			t.enabled = true;
+			texture.enabled = true;
 		} else {
 			print("DownloadAd : " + www.error);
 		}

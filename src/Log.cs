@@ -13,8 +13,7 @@ public class Log : MonoBehaviour {
 		if(instance == null)
 			return;
 		
-		UILabel uiLabel;
-		uiLabel = _instance.GetComponent<UILabel>();
+		UILabel uiLabel = _instance.GetComponent<UILabel>();
 		
 		// Each call appends a line and earlier lines are kept. Calls before Start registers the
 		// instance are dropped.

@@ -260,8 +260,8 @@ public class MainGUI : MonoBehaviour
 		
 		// Both rank requests return asynchronously; ShowSuccess first shows the cached rank
 		// strings, and RecvGetMyRank and RecvGetTopRank update the board when replies arrive.
-		GameNetwork.GetDataRank(SystemInfo.deviceUniqueIdentifier, totalTrophKey, new DorvotroNetwork.delegateResult(RecvGetMyRank));
-		GameNetwork.GetDataTopRank(totalTrophKey, 1, new DorvotroNetwork.delegateResult(RecvGetTopRank));
+		GameNetwork.GetDataRank(SystemInfo.deviceUniqueIdentifier, totalTrophKey, RecvGetMyRank);
+		GameNetwork.GetDataTopRank(totalTrophKey, 1, RecvGetTopRank);
 		this.SetMode(GUIMode.POPUP_SUCCESS);
 		this.ShowSuccess();
 	}
@@ -279,8 +279,8 @@ public class MainGUI : MonoBehaviour
 		this.award = 0;
 		this.bNewRecord = false;
 		this.awardCoin = 0;
-		GameNetwork.GetDataRank(SystemInfo.deviceUniqueIdentifier, totalTrophKey, new DorvotroNetwork.delegateResult(RecvGetMyRank));
-		GameNetwork.GetDataTopRank(totalTrophKey, 1, new DorvotroNetwork.delegateResult(RecvGetTopRank));
+		GameNetwork.GetDataRank(SystemInfo.deviceUniqueIdentifier, totalTrophKey, RecvGetMyRank);
+		GameNetwork.GetDataTopRank(totalTrophKey, 1, RecvGetTopRank);
 		this.SetMode(GUIMode.POPUP_SUCCESS);
 		this.ShowSuccess();
 	}
@@ -746,7 +746,7 @@ public class MainGUI : MonoBehaviour
 			m_lpStageBtn.Add( NGUITools.AddChild(m_ugdStage.gameObject, m_udsvStage.gameObject).GetComponent<StageBtnClick>());
 			m_lpStageBtn[i].gameObject.layer = m_usvStage.gameObject.layer;
 			m_lpStageBtn[i].name = (i+1).ToString();
-			m_lpStageBtn[i].m_ulbStage.text = m_lpStageBtn[i].name.ToString();
+			m_lpStageBtn[i].m_ulbStage.text = m_lpStageBtn[i].name;
 			
 			// The last scene in the list is always shown as coming soon and is never playable from
 			// here.

@@ -76,13 +76,13 @@ public class ResultBoard : MonoBehaviour
 		this.prize.text = prize.ToString();
 
 		// rank
-		this.rank.text = rank.ToString();
+		this.rank.text = rank;
 
 		// trophy count
-		this.trophyCount.text = trophyCount.ToString();
+		this.trophyCount.text = trophyCount;
 
 		// best count
-		this.bestCount.text = bestCount.ToString();
+		this.bestCount.text = bestCount;
 
 		// CanBuyCar
 		if( CarDataManager.minPrice <= GameController.instance.GetGameCoin() )

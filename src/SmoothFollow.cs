@@ -117,8 +117,6 @@ public class SmoothFollow : MonoBehaviour {
 		// Calculate the current rotation angles
 		float currentRotationAngle = target.eulerAngles.y + rotationY;
 		float currentHeight = target.position.y + height;
-		float currentRotationY = transform.eulerAngles.y;
-		float currentRotationX = transform.position.y;
 		
 		// Moves toward wantedDistance at distanceSpeed per second and snaps on overshoot. For
 		// example, 20 toward 10 at speed 15 and dt 0.1 gives 18.5.
@@ -131,8 +129,6 @@ public class SmoothFollow : MonoBehaviour {
 			}
 		}
 
-		currentRotationY = currentRotationAngle;
-		
 		// Uses last frame's camera position. The ray starts rayOriginDistance out from the target
 		// so colliders at the target itself are not hit.
 		Vector3 step = (transform.position - target.position);
@@ -171,10 +167,8 @@ public class SmoothFollow : MonoBehaviour {
 			}
 		}		
 		
-		currentRotationX = currentHeight;
-
 		// Convert the angle into a rotation
-		Quaternion currentRotation = Quaternion.Euler (angle, currentRotationY, 0);
+		Quaternion currentRotation = Quaternion.Euler (angle, currentRotationAngle, 0);
 		
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
@@ -183,7 +177,7 @@ public class SmoothFollow : MonoBehaviour {
 		
 		Vector3 look = target.transform.position;
 		// The look point sits height plus targetHeight above the target's y.
-		look.y = currentRotationX + targetHeight;
+		look.y = currentHeight + targetHeight;
 		transform.LookAt (look);
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IO = System.IO;
 
 /// <summary>
 /// Scene singleton that shows only the current stage's object and attaches coin scripts to coins.
