@@ -28,10 +28,10 @@ public class NguiButton : MonoBehaviour {
 			ButtonType( gameObject.name, CLICKTYPE.PRESSFALSE);
 	}
 
-	void ButtonType(string sName, CLICKTYPE eType = 0)
+	void ButtonType(string sName, CLICKTYPE eType = CLICKTYPE.PRESSTRUE)
 	{
-		// Only PRESSTRUE equals 0, so actions fire on press down, never on release.
-		if(eType == 0)
+		// Actions fire on press down, never on release.
+		if(eType == CLICKTYPE.PRESSTRUE)
 		{
 			switch(sName)
 			{
@@ -93,9 +93,6 @@ public class NguiButton : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// PRESSTRUE must stay the first member, because ButtonType compares against 0.
-	/// </summary>
 	private enum CLICKTYPE
 	{
 		PRESSTRUE,
