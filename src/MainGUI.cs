@@ -134,12 +134,10 @@ public class MainGUI : MonoBehaviour
 		if (oldMode != GUIMode.LAST && guiMode == mode) 
 			return;
 		
-		{
-            // oldMode keeps only one step of history, so BackMode returns to the previous screen
-            // and a second BackMode bounces back again.
-            oldMode = guiMode;
-            guiMode = mode;
-        }
+        // oldMode keeps only one step of history, so BackMode returns to the previous screen
+        // and a second BackMode bounces back again.
+        oldMode = guiMode;
+        guiMode = mode;
 		
         HidePage();
         // pages is indexed by the enum value, so its order must match GUIMode; LAST has no page.
@@ -885,9 +883,7 @@ public class MainGUI : MonoBehaviour
 		
 	public void ClickedStart()
 	{
-		{
-			this.SetMode(GUIMode.THEME);
-		}
+		this.SetMode(GUIMode.THEME);
 	}
 	
 	public void LoadStage()
